@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+using WindowsLive.Writer.Api;
+using Xunit;
+
+namespace ImFeelingLucky.Tests
+{
+	public class AutoInsertTests
+	{
+		[Fact]
+		public void SelectionBecomesLuckyLinkFollowingStoredOptions()
+		{
+			MemoryProperties store = new MemoryProperties();
+			FeelingLucky plugin = new FeelingLucky();
+			plugin.Initialize(store);
+			string content = "<b>cat</b>";
+			Assert.Equal(DialogResult.OK, plugin.CreateContent(null, ref content));
+			Assert.Equal("<a href=\"http://www.google.com/search?btnI=I'm Feeling Lucky&q=cat\">cat</a>", content);
+
+			store.SetBoolean("FORMATTING", true);
+			store.SetBoolean("OPENNEWWINDOW", true);
+			content = "<b>cat</b>";
+			Assert.Equal(DialogResult.OK, plugin.CreateContent(null, ref content));
+			Assert.Equal("<a href=\"http://www.google.com/search?btnI=I'm Feeling Lucky&q=cat\" target=\"_blank\"><b>cat</b></a>", content);
+		}
+	}
+}
