@@ -25,11 +25,12 @@ namespace ImFeelingLucky.Tests
 			DialogResult result = Person.Drive(() => m_plugin.CreateContent(null, ref content),
 				form =>
 				{
+					TextBox searchBox = Person.Find<TextBox>(form, "txbxSearch");
 					link = Person.Find<TextBox>(form, "txbxLink").Text;
-					search = Person.Find<TextBox>(form, "txbxSearch").Text;
-					searchEnabled = Person.Find<TextBox>(form, "txbxSearch").Enabled;
+					search = searchBox.Text;
+					searchEnabled = searchBox.Enabled;
 					Person.Click(form, "chbxUseLink");
-					searchEnabledUnticked = Person.Find<TextBox>(form, "txbxSearch").Enabled;
+					searchEnabledUnticked = searchBox.Enabled;
 					Person.Type(form, "txbxSearch", "dogs");
 					Person.Click(form, "chbxLink");
 					Person.Click(form, "btnOK");

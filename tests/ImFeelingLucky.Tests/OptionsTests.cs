@@ -19,11 +19,6 @@ namespace ImFeelingLucky.Tests
 			Person.Drive(() => { m_plugin.EditOptions(null); return DialogResult.None; }, steps);
 		}
 
-		static bool Checked(Form form, string box)
-		{
-			return Person.Find<CheckBox>(form, box).Checked;
-		}
-
 		static bool Enabled(Form form, string box)
 		{
 			return Person.Find<CheckBox>(form, box).Enabled;
@@ -36,7 +31,7 @@ namespace ImFeelingLucky.Tests
 			bool shownAuto = true, enabledOnOpen = true, enabledTicked = false, enabledUnticked = true;
 			EditOptions(form =>
 			{
-				shownAuto = Checked(form, "chbxAuto");
+				shownAuto = Person.Find<CheckBox>(form, "chbxAuto").Checked;
 				enabledOnOpen = Enabled(form, "chbxOpen") || Enabled(form, "chFormatting");
 				Person.Click(form, "chbxAuto");
 				enabledTicked = Enabled(form, "chbxOpen") && Enabled(form, "chFormatting");
