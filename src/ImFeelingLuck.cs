@@ -2,6 +2,7 @@ using WindowsLive.Writer.Api;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System;
+using System.Net;
 
 namespace ImFeelingLucky
 {   
@@ -32,8 +33,10 @@ namespace ImFeelingLucky
             // A fresh wrapper over the same Options store, so the form's edits are saved where
             // m_defaultsettings reads them.
             PluginSettings settings = new PluginSettings(base.Options);
-            frmOptions options = new frmOptions(settings);
-            options.ShowDialog(); 
+            using (frmOptions options = new frmOptions(settings))
+            {
+                options.ShowDialog();
+            }//using
         }
         public override DialogResult CreateContent(IWin32Window dialogOwner, ref string newContent)
         {  
@@ -57,8 +60,8 @@ namespace ImFeelingLucky
 
                 // The query uses the tag-stripped text while the link text may keep its tags. For
                 // "<b>cat</b>" with LeaveFormatting on, the href holds q=cat and the anchor shows
-                // <b>cat</b>. The query text is inserted without URL encoding.
-                newContent = string.Format("<a href=\"http://www.google.com/search?btnI=I'm Feeling Lucky&q={0}\"{1}>{2}</a>", strViewSourceContent, strTarget, strURLText);
+                // <b>cat</b>. The query text has its HTML entities decoded and is then URL encoded.
+                newContent = string.Format("<a href=\"http://www.google.com/search?btnI=I'm Feeling Lucky&q={0}\"{1}>{2}</a>", Uri.EscapeDataString(WebUtility.HtmlDecode(strViewSourceContent)), strTarget, strURLText);
                 return DialogResult.OK;
             }
             else

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Net;
 using System.Windows.Forms;
 
 namespace ImFeelingLucky
@@ -84,9 +85,9 @@ namespace ImFeelingLucky
 			}
 			else
 			{
-				// Both fields go in as typed. Searching "cats" with a new window gives <a
-				// href="...&q=cats" target="_blank">cats</a>.
-				text = String.Format("<a href=\"http://www.google.com/search?btnI=I'm Feeling Lucky&q={0}\"{1}>{2}</a>", txbxSearch.Text, target, txbxLink.Text);
+				// The link text goes in as typed; the search has its HTML entities decoded and is URL
+				// encoded. Searching "cats & dogs" with a new window gives <a href="...&q=cats%20%26%20dogs" target="_blank">cats</a>.
+				text = String.Format("<a href=\"http://www.google.com/search?btnI=I'm Feeling Lucky&q={0}\"{1}>{2}</a>", Uri.EscapeDataString(WebUtility.HtmlDecode(txbxSearch.Text)), target, txbxLink.Text);
 				DialogResult = DialogResult.OK;
 				this.Close();
 			}

@@ -31,7 +31,7 @@ namespace ImFeelingLucky.Tests
 					searchEnabled = searchBox.Enabled;
 					Person.Click(form, "chbxUseLink");
 					searchEnabledUnticked = searchBox.Enabled;
-					Person.Type(form, "txbxSearch", "dogs");
+					Person.Type(form, "txbxSearch", "dogs & cats");
 					Person.Click(form, "chbxLink");
 					Person.Click(form, "btnOK");
 				});
@@ -40,7 +40,7 @@ namespace ImFeelingLucky.Tests
 			Assert.False(searchEnabled);
 			Assert.True(searchEnabledUnticked);
 			Assert.Equal(DialogResult.OK, result);
-			Assert.Equal("<a href=\"http://www.google.com/search?btnI=I'm Feeling Lucky&q=dogs\" target=\"_blank\">cats</a>", content);
+			Assert.Equal("<a href=\"http://www.google.com/search?btnI=I'm Feeling Lucky&q=dogs%20%26%20cats\" target=\"_blank\">cats</a>", content);
 		}
 
 		[Fact]
