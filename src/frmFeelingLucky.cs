@@ -86,7 +86,8 @@ namespace ImFeelingLucky
 			else
 			{
 				// The link text goes in as typed; the search has its HTML entities decoded and is URL
-				// encoded. Searching "cats & dogs" with a new window gives <a href="...&q=cats%20%26%20dogs" target="_blank">cats</a>.
+				// encoded. Searching "cats & dogs" with a new window gives
+				// <a href="...&q=cats%20%26%20dogs" target="_blank">cats</a>.
 				text = String.Format("<a href=\"http://www.google.com/search?btnI=I'm Feeling Lucky&q={0}\"{1}>{2}</a>", Uri.EscapeDataString(WebUtility.HtmlDecode(txbxSearch.Text)), target, txbxLink.Text);
 				DialogResult = DialogResult.OK;
 				this.Close();
